@@ -1,0 +1,29 @@
+namespace AltaTro
+{
+    public enum GameState
+    {
+        Menu,
+        Credits,
+        Game, 
+        GamePaused, 
+        Controls,
+        LoadGame,
+        Options 
+    }
+
+#if WINDOWS || XBOX
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            using (Game1 game = new Game1())
+            {
+                game.Run();
+            }
+        }
+    }
+#endif
+}
