@@ -306,7 +306,7 @@ namespace AltaTro
                     }
 
                 }
-                if (TPL > -1 && TPL < 90700 && PowerStation == false && PSL == -1)
+                if (TPL > -1 && TPL < 9700 && PowerStation == false && PSL == -1)
                 {
                     if (game.Map.Maps[TPL + 200, 0] == 0 && game.Map.Maps[TPL + 199, 0] == 0 && game.Map.Maps[TPL + 300, 0] == 0)
                     {
@@ -322,18 +322,16 @@ namespace AltaTro
                 }
                 if (TPL < 10000 && TPL > 300 && PowerStation == false && PSL == -1)
                 {
-                    if (game.Map.Maps[TPL - 200, 0] == 0 && game.Map.Maps[TPL - 199, 0] == 0 && game.Map.Maps[TPL - 100, 0] == 0)
+                    if (game.Map.Maps[TPL - 200, 0] == 0 && game.Map.Maps[TPL - 201, 0] == 0 && game.Map.Maps[TPL - 100, 0] == 0)
                     {
                         game.Map.Maps[(TPL - 200), 0] = 35;
 
-                        game.Map.Maps[(TPL - 199), 0] = 34;
+                        game.Map.Maps[(TPL - 201), 0] = 34;
 
                         PSL = TPL - 200;
                         PS = TPL - 200;
 
-                        // Here the marker is written at PSL + 300, which is the tile below the pad
-                        // at TPL + 100, not the tile below the station.
-                        game.Map.Maps[(PSL + 300), 0] = 25;
+                        game.Map.Maps[(PSL + 100), 0] = 25;
                     }
 
                 }

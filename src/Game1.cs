@@ -580,7 +580,7 @@ namespace AltaTro
             {
                 // Immediate sort mode draws sprites in call order. Later draws, such as crystals,
                 // the GUI and the cursor, therefore appear on top of the map.
-                spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None, camera.camera);
+                spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, camera.camera);
             }
             else
             {
@@ -803,10 +803,7 @@ namespace AltaTro
                         maxload = 1;
                         break;
                 }
-                // Uses <= where the crystal branch uses <, so one ore can be picked up while one
-                // item is already carried. When that happens, player[0,5] is overwritten and the
-                // earlier item is no longer tracked.
-                if (Player.player[0, 7] <= maxload)
+                if (Player.player[0, 7] < maxload)
                 {
                     do
                     {
@@ -860,7 +857,7 @@ namespace AltaTro
                 {
                     //Keep In Mind		//| south = 180'| southwest = 225'| west = 270'|
 					//					//| southeast = 135 | NorthWest = 315'|
-                    if ((Player.player[0, 0] >= 315 && Player.player[0, 0] <= 45) && (Map.Maps[space-1,0]==5 ||Map.Maps[space-1,0]==6))//Keep in mind	
+                    if ((Player.player[0, 0] >= 315 || Player.player[0, 0] <= 45) && (Map.Maps[space-1,0]==5 ||Map.Maps[space-1,0]==6))//Keep in mind	
                             //|North = 0/360 | East = 90 / -270 |
                             {
                                   a=0;                          
@@ -1204,7 +1201,7 @@ namespace AltaTro
                 }
             }
              a++;
-             if(a==5550)
+             if(a==10000)
              {
                  b=true;
              }

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,7 +10,7 @@ namespace AltaTro
     /// <summary>
     /// The miners follow the player's heading and speed rather than having their own.
     /// </summary>
-    public class Miner : Game1
+    public class Miner
     {
 
         public Vector2 Position;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -12,7 +11,7 @@ namespace AltaTro
     /// Each row of trucks holds rotation in degrees, X, Y, tile index and, in column 5, the speed
     /// used by UpdateTruck.
     /// </summary>
-    public class Trucks : Game1
+    public class Trucks
     {
 
         public Vector2 Position;
