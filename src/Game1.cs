@@ -440,8 +440,8 @@ namespace AltaTro
                      Fdrill = false;
                  }
              }
-             // These run every frame after collisions, so the space they use comes from the
-             // position before this frame's Maplocation.
+             // These run every frame after collisions, so the space they use is the tile that
+             // collisions left the player on.
              RubbleClearing();
              usetruck();
              Maplocation();
@@ -1373,6 +1373,7 @@ namespace AltaTro
             int X, Y;
             bool border = false;
             int Walltype,c;
+            Maplocation();
             // Shifts the history only when the position has changed and no collision is being
             // resolved. The shift runs from oldest to newest (6,7 take 4,5; 4,5 take 2,3; 2,3 take
             // 0,1) so that no entry is overwritten before it is copied.
@@ -1518,9 +1519,8 @@ namespace AltaTro
                             {
                                 space = ((int)Player.Position.Y / 80) * 100;
                                 space += (int)Player.Position.X / 80;
-                                // Reads Map.Maps[space] with no bounds check. A stored position
-                                // that is off the map would index outside the array.
-                                Num = Map.Maps[space, 0];
+                                // Off the map counts as solid wall here too.
+                                Num = space > -1 && space < 10000 ? Map.Maps[space, 0] : 4;
                                 // Stops as soon as the player is on a tile with a different code,
                                 // even if that code is another wall type.
                                 if (Num != Walltype)
