@@ -36,10 +36,12 @@ public class JobTests
         Play.Click(game, 400, 400);
         Assert.Equal(GameState.Game, State(game));
         float x = game.Player.place[0, 8], y = game.Player.place[0, 9];
+        Assert.InRange(x % 80, 20, 58);
+        Assert.InRange(y % 80, 20, 58);
         Assert.Equal(new Vector2(x + 50, y + 50), game.Miner.Position);
         int spawn = (int)y / 80 * 100 + (int)x / 80;
         Assert.Equal(5, game.Map.Maps[spawn >= 100 ? spawn - 100 : spawn + 100, 0]);
-        Assert.Equal(25, game.Map.Maps[(int)game.Player.Position.Y / 80 * 100 + (int)game.Player.Position.X / 80, 0]);
+        Assert.Equal(25, game.Map.Maps[spawn >= 100 ? spawn : spawn + 200, 0]);
         Assert.Equal(0, game.crystalore.Cristalcount);
         Assert.Equal(0, game.crystalore.orecount);
         for (int i = 0; i < 50000; i++)

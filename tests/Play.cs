@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using AltaTro;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -75,24 +76,38 @@ static class Play
     }
 
     /// <summary>
-    /// Moves the pointer to window point (x, y) and lets the game see it there (debug painting reads the tile a frame late), then presses and
-    /// releases a real X button (xdotool), a frame for each.
+    /// Moves the pointer to window point (x, y) and lets the game see it there (debug painting
+    /// reads the tile a frame late), then presses and releases a real X button (xdotool), a frame
+    /// for each. Only buttons 1 (left) and 3 (right) are read by the game.
     /// </summary>
     public static void Click(Game1 game, int x, int y, int button = 1)
     {
         Mouse.SetPosition(x, y);
         Frame(game);
         Frame(game);
-        Xdotool($"mousedown {button}");
-        Frame(game);
-        Xdotool($"mouseup {button}");
-        Frame(game);
+        Button(game, "mousedown", button, ButtonState.Pressed);
+        Button(game, "mouseup", button, ButtonState.Released);
     }
 
-    static void Xdotool(string arguments)
+    /// <summary>Sends the button event and waits until the window's events show it, then runs a frame.</summary>
+    static void Button(Game1 game, string action, int button, ButtonState state)
     {
-        using var process = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false });
-        process.WaitForExit();
+        using (var process = Process.Start(new ProcessStartInfo("xdotool", $"{action} {button}") { UseShellExecute = false }))
+        {
+            process.WaitForExit();
+        }
+        var waited = Stopwatch.StartNew();
+        while (waited.ElapsedMilliseconds < 2000)
+        {
+            Call(Platform(game), "SdlRunLoop");
+            var mouse = Mouse.GetState();
+            if ((button == 1 ? mouse.LeftButton : mouse.RightButton) == state)
+            {
+                break;
+            }
+            Thread.Sleep(5);
+        }
+        Frame(game);
     }
 
     /// <summary>Puts the player in the middle of a tile, with the collision history there too.</summary>
