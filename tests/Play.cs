@@ -77,35 +77,30 @@ static class Play
 
     /// <summary>
     /// Moves the pointer to window point (x, y) and lets the game see it there (debug painting
-    /// reads the tile a frame late), then presses and releases a real X button (xdotool), a frame
-    /// for each. Only buttons 1 (left) and 3 (right) are read by the game.
+    /// reads the tile a frame late), then presses and releases the left button as a real X event
+    /// (xdotool), a frame for each.
     /// </summary>
-    public static void Click(Game1 game, int x, int y, int button = 1)
+    public static void Click(Game1 game, int x, int y)
     {
         Mouse.SetPosition(x, y);
         Frame(game);
         Frame(game);
-        Button(game, "mousedown", button, ButtonState.Pressed);
-        Button(game, "mouseup", button, ButtonState.Released);
+        Button(game, "mousedown", ButtonState.Pressed);
+        Button(game, "mouseup", ButtonState.Released);
     }
 
     /// <summary>Sends the button event and waits until the window's events show it, then runs a frame.</summary>
-    static void Button(Game1 game, string action, int button, ButtonState state)
+    static void Button(Game1 game, string action, ButtonState state)
     {
-        using (var process = Process.Start(new ProcessStartInfo("xdotool", $"{action} {button}") { UseShellExecute = false }))
+        using (var process = Process.Start(new ProcessStartInfo("xdotool", action + " 1") { UseShellExecute = false }))
         {
             process.WaitForExit();
         }
         var waited = Stopwatch.StartNew();
-        while (waited.ElapsedMilliseconds < 2000)
+        while (Mouse.GetState().LeftButton != state && waited.ElapsedMilliseconds < 2000)
         {
-            Call(Platform(game), "SdlRunLoop");
-            var mouse = Mouse.GetState();
-            if ((button == 1 ? mouse.LeftButton : mouse.RightButton) == state)
-            {
-                break;
-            }
             Thread.Sleep(5);
+            Call(Platform(game), "SdlRunLoop");
         }
         Frame(game);
     }
