@@ -22,8 +22,8 @@ static class Play
 
     /// <summary>
     /// Creates the game as Program does and runs its first frame: the menu. Each later frame is one
-    /// Update and one Draw, as the notes on testing describe, so a slow frame is not caught up with
-    /// several Updates that would swallow a key or click before Draw sees it.
+    /// Update and one Draw, so a slow frame is not caught up with several Updates that would
+    /// swallow a key or click before Draw sees it.
     /// </summary>
     public static Game1 Start()
     {

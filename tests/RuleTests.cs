@@ -155,6 +155,7 @@ public class RuleTests
         int slot = 0;
         for (int i = 0; i < 7; i++) Play.Lay(game, 0, 5051, slot++);
         Play.Frame(game);
+        Play.Frame(game);
         Assert.Equal(33, game.Map.Maps[5051, 0]);
         Play.Lay(game, 0, 5051, slot++);
         Play.Frame(game);
@@ -163,6 +164,7 @@ public class RuleTests
 
         for (int i = 0; i < 12; i++) Play.Lay(game, 0, 5052 + i % 2, slot++);
         Play.Lay(game, 1, 5053, slot++);
+        Play.Frame(game);
         Play.Frame(game);
         Assert.Equal(35, game.Map.Maps[5053, 0]);
         Play.Lay(game, 1, 5052, slot++);
