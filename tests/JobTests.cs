@@ -311,9 +311,6 @@ public class JobTests
     {
         using var game = Play.NewGame();
         var graphics = Play.Get<GraphicsDeviceManager>(game, "graphics");
-        // Full screen on the desktop's own mode: a mode switch would outlast this game in SDL
-        // and move the windows of the tests after it.
-        graphics.HardwareModeSwitch = false;
         Play.Press(game, Keys.F11);
         Assert.True(graphics.IsFullScreen);
         Play.Press(game, Keys.F11);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using AltaTro;
 using Microsoft.Xna.Framework;
@@ -17,18 +18,30 @@ using Xunit;
 static class Play
 {
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    [DllImport("libc")]
+    static extern int setenv(string name, string value, int overwrite);
+
+    /// <summary>
+    /// Each game starts SDL anew. Left to choose, SDL now and then takes a video driver other than
+    /// X11 for a new game, whose window then gets no X pointer events; X11 is what the game runs on here.
+    /// </summary>
+    static Play() => setenv("SDL_VIDEODRIVER", "x11", 1);
+
     static List<Keys> keys => (List<Keys>)typeof(Keyboard)
         .GetField("_keys", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 
     /// <summary>
-    /// Creates the game as Program does and runs its first frame: the menu. Each later frame is one
-    /// Update and one Draw, so a slow frame is not caught up with several Updates that would
-    /// swallow a key or click before Draw sees it.
+    /// Creates the game as Program does, shows its window as the run loop does, and runs its first
+    /// frame: the menu. Each later frame is one Update and one Draw, so a slow frame is not caught
+    /// up with several Updates that would swallow a key or click before Draw sees it.
     /// </summary>
     public static Game1 Start()
     {
         var game = new Game1();
         game.IsFixedTimeStep = false;
+        var show = typeof(Game).Assembly.GetType("Sdl+Window").GetField("Show").GetValue(null);
+        ((Delegate)show).DynamicInvoke(game.Window.Handle);
         keys.Clear();
         game.RunOneFrame();
         return game;
