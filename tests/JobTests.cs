@@ -93,10 +93,7 @@ public class JobTests
         Play.Frame(game, Keys.Right);
         Play.Frame(game, Keys.Right);
         Assert.Equal(95, game.Player.player[0, 0]);
-        for (int i = 0; i < 5; i++)
-        {
-            Play.Frame(game, Keys.Up);
-        }
+        Play.Walk(game, 5);
         Play.Frame(game);
         Assert.True(game.Player.Position.Y < 4040 && game.Player.Position.X > 4040);
         Assert.True(game.Miner.Position.Y < miner.Y);
@@ -202,10 +199,7 @@ public class JobTests
         Play.StandOn(game, 202, 90);
         Play.Press(game, Keys.LeftShift);
         Assert.Equal(0, game.Player.player[0, 6]);
-        for (int i = 0; i < 5; i++)
-        {
-            Play.Frame(game, Keys.Up);
-        }
+        Play.Walk(game, 5);
         Play.Frame(game);
         Assert.True(game.Player.Position.Y < 200);
         Assert.Equal(game.Player.Position.Y, game.Trucks.trucks[0, 2], 3);

@@ -81,6 +81,15 @@ static class Play
 
     public static object Platform(Game1 game) => Get<object>(game, "Platform");
 
+    /// <summary>Holds Up for that many frames.</summary>
+    public static void Walk(Game1 game, int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Frame(game, Keys.Up);
+        }
+    }
+
     /// <summary>A frame without the keys, then one with them: JustPressed sees them.</summary>
     public static void Press(Game1 game, params Keys[] down)
     {

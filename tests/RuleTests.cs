@@ -6,30 +6,22 @@ using Xunit;
 /// <summary>The rules the jobs rest on: collisions, drilling, carrying, building, power and drawing.</summary>
 public class RuleTests
 {
-    static void Walk(Game1 game, int frames)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            Play.Frame(game, Keys.Up);
-        }
-    }
-
     [Fact]
     public void A_wall_pushes_the_player_back_rubble_does_not_and_off_the_map_is_wall()
     {
         using var game = Play.NewGame();
         game.Map.Maps[4950, 0] = 1;
         Play.StandOn(game, 5050, 90);
-        Walk(game, 40);
+        Play.Walk(game, 40);
         Assert.Equal(50, (int)game.Player.Position.Y / 80);
 
         game.Map.Maps[4950, 0] = 27;
         Play.StandOn(game, 5050, 90);
-        Walk(game, 40);
+        Play.Walk(game, 40);
         Assert.True(game.Player.Position.Y < 4000);
 
         Play.StandOn(game, 50, 90);
-        Walk(game, 60);
+        Play.Walk(game, 60);
         Assert.True(game.Player.Position.Y > -80);
     }
 
