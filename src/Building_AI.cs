@@ -80,8 +80,7 @@ namespace AltaTro
             TPL = -1;
             PSL = -1;
             SSL = -1;
-            // STP is reset again here, so STPL keeps whatever value it had before.
-            STP = -1;
+            STPL = -1;
             USL = -1;
         }
         /// <summary>
@@ -164,8 +163,6 @@ namespace AltaTro
                                 bool statuscheck = false;
                                 do
                                 {
-                                    // This scan covers only the first 10000 rows of CrystalOres,
-                                    // while the site checks further down cover all 50000.
                                     if (game.crystalore.CrystalOres[b, 3] == a)
                                     {
                                         if (game.crystalore.CrystalOres[b, 0] == 0)
@@ -189,7 +186,7 @@ namespace AltaTro
                                                 }
                                             }
                                             b++;
-                                            if (b == 10000)
+                                            if (b == 50000)
                                             {
                                                 statuscheck3 = true;
 
@@ -200,7 +197,7 @@ namespace AltaTro
 
                                     }
                                     b++;
-                                    if (b == 10000)
+                                    if (b == 50000)
                                     {
                                         statuscheck = true;
                                     }
@@ -225,7 +222,8 @@ namespace AltaTro
             // TPL == -1 in each test keeps later branches from running once one has placed the
             // pad.
             if (Toolstore == true && TeleportPad == false){
-                if (TSL > -1 && TS < 10000 && TeleportPad == false && TPL == -1)
+                // TSL < 9899 keeps TSL + 101 on the map.
+                if (TSL > -1 && TSL < 9899 && TeleportPad == false && TPL == -1)
                 {
                     // A site needs both the pad tile and the tile under it empty (code 0); the
                     // tile under it is marked 25.
@@ -238,8 +236,8 @@ namespace AltaTro
                     }
 
                 }
-                // TSL > 1 keeps TSL - 1 from going below zero.
-                if (TSL > 1 && TSL < 10000 && TeleportPad == false && TPL == -1)
+                // TSL > 1 keeps TSL - 1 from going below zero; TSL < 9901 keeps TSL + 99 on the map.
+                if (TSL > 1 && TSL < 9901 && TeleportPad == false && TPL == -1)
                 {
                     if (game.Map.Maps[TSL - 1, 0] == 0 && game.Map.Maps[TSL - 1 + 100, 0] == 0)
                     {
@@ -278,7 +276,8 @@ namespace AltaTro
             }
             if (TeleportPad == true && PowerStation == false)
             {
-                if (TPL > -1 && TPL < 10000 && PowerStation == false && PSL == -1)
+                // TPL < 9898 keeps TPL + 102 on the map, and TPL < 9901 below keeps TPL + 99 there.
+                if (TPL > -1 && TPL < 9898 && PowerStation == false && PSL == -1)
                 {
                     // The power station takes two tiles, 34 and 35, and PS points at the 35 tile,
                     // so delivery is counted on PS and PS - 1.
@@ -292,7 +291,7 @@ namespace AltaTro
                     }
 
                 }
-                if (TPL > 1 && TPL < 10000 && PowerStation == false && PSL == -1)
+                if (TPL > 1 && TPL < 9901 && PowerStation == false && PSL == -1)
                 {
                     if (game.Map.Maps[TPL - 1, 0] == 0 && game.Map.Maps[TPL - 2, 0] == 0 && game.Map.Maps[TPL -1+ 100, 0] == 0)
                     {

@@ -82,10 +82,9 @@ CrystalOres[19, 2] = 147;
 CrystalOres[20, 0] = 3; 
 CrystalOres[20, 1] = 147;
 CrystalOres[20, 2] = 158;
-// Row 20 is written a second time, so only these last three values survive for it.
-CrystalOres[20, 0] = 3; 
-CrystalOres[20, 1] = 123;
-CrystalOres[20, 2] = 168;
+CrystalOres[21, 0] = 3; 
+CrystalOres[21, 1] = 123;
+CrystalOres[21, 2] = 168;
         }
     }
 }

@@ -1393,6 +1393,8 @@ namespace AltaTro
                 {
                     Player.place[0, 2] = Player.place[0, 0];
                     Player.place[0, 3] = Player.place[0, 1];
+                    // Moving on leaves the wall last hit, so D drills only a wall just run into.
+                    spaceD = space;
                 }
             }
                     X = (int)Player.place[0, 0];
@@ -1881,7 +1883,7 @@ namespace AltaTro
                 // on. If none of tiles 0 to 99 is walkable, the loop never ends.
                 New = new Random();
                 Num = New.Next(0, 100);
-                g = Map.Maps[Num,0];
+                g = Map.Maps[Num / 10 * 100 + Num % 10, 0];
                 Found = false;
                 if (g == 0||g==23||g==24||g==25||g==26||g==27||g==28)
                 {
@@ -1929,7 +1931,7 @@ namespace AltaTro
         /// <summary>
         /// Shift enters the truck whose stored tile (trucks[x,3]) equals the player's tile,
         /// checking only slots 0 and 1. A second press leaves the truck. It shares the toggle B
-        /// with the D key, so drilling and the truck toggle affect each other's next press.
+        /// with the D key, so each press first takes B from whether the player is in a truck.
         /// </summary>
         private void usetruck()
         {
@@ -1939,6 +1941,7 @@ namespace AltaTro
             if (JustPressed(Keys.LeftShift) || JustPressed(Keys.RightShift))
             {
                 Num+=1;
+                    B = Player.player[0, 6] == -1 ? 0 : 1;
                     // The local Num always reaches 1, so this reduces to B == 0.
                     if (Num == 1 && B == 0 || Num == 0 && B == 1)
                     {
@@ -1961,8 +1964,7 @@ namespace AltaTro
                             }
                         }
                         while (found == false);
-                        // B becomes 1 even when no truck matched. The next press then takes the
-                        // exit path, which only resets player[0,6].
+                        // B becomes 1 even when no truck matched.
                         B = 1;
                     }
                     else
@@ -3096,8 +3098,8 @@ namespace AltaTro
                     &&currentmouse.Y-curser.Height >= 340)
                 {
                     gameState = GameState.Game;
-                    // Order matters. The map must be rebuilt (Mapspace, mapinitalize) before
-                    // MinerInitialize reads tile codes to pick a start, and before MapInitialize
+                    // Order matters. MinerInitialize picks a start on the Mapspace codes, then
+                    // mapinitalize lays the random map with the tool store above it; MapInitialize
                     // adds building companions. Item slots are cleared before the crystal and ore
                     // counts and the spawn cursor chance are zeroed, so new spawns start at slot
                     // 0.

@@ -34,7 +34,7 @@ namespace AltaTro
             miners[0, 1] = 200;
             miners[0, 2] = 200;
 
-            miners[0, 3] = (miners[0, 1] / 80) * 100 + miners[0, 2] / 80;
+            miners[0, 3] = (int)miners[0, 2] / 80 * 100 + (int)miners[0, 1] / 80;
         }
 
         public void minerlocations()

@@ -35,9 +35,8 @@ namespace AltaTro
             player[0, 1] = 200;
             player[0, 2] = 200;
 
-            // With 200, 200 this gives 252.5; UpdatePlayer later works it out the other way round,
-            // row from Y, and truncates it.
-            player[0, 3] = (player[0, 1] / 80) * 100 + player[0, 2] / 80;
+            // Row from Y and column from X, truncated to whole tiles as in UpdatePlayer.
+            player[0, 3] = (int)player[0, 2] / 80 * 100 + (int)player[0, 1] / 80;
 
 
             player[0, 5] = -1;

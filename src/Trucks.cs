@@ -35,9 +35,8 @@ namespace AltaTro
             trucks[0, 1] = 200;
             trucks[0, 2] = 200;
 
-            // Tile index is row * 100 + column for 80-pixel tiles, but here X feeds the row; with
-            // 200, 200 this gives 252.5, a float with no truncation.
-            trucks[0, 3] = (trucks[0, 1] / 80) * 100 + trucks[0, 2] / 80;
+            // Tile index is row * 100 + column for 80-pixel tiles: 200, 200 gives 202.
+            trucks[0, 3] = (int)trucks[0, 2] / 80 * 100 + (int)trucks[0, 1] / 80;
             trucks[1, 0] = 90;
             
         }
@@ -72,10 +71,9 @@ namespace AltaTro
 
                 trucks[a, 1] = Position.X;
                 trucks[a, 2] = Position.Y;
-                // Row is Y / 80 and column X / 80, so X = 200, Y = 200 gives 2 * 100 + 2.5 =
-                // 202.5, because the column part stays a float.
+                // Row is Y / 80 and column X / 80, both truncated, so X = 200, Y = 200 gives 202.
                 trucks[a, 3] = (int)trucks[a, 2] / 80 * 100;
-                trucks[a, 3] += trucks[a, 1] / 80;
+                trucks[a, 3] += (int)trucks[a, 1] / 80;
 
 
 

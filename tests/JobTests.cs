@@ -39,6 +39,7 @@ public class JobTests
         Assert.InRange(x % 80, 20, 58);
         Assert.InRange(y % 80, 20, 58);
         Assert.Equal(new Vector2(x + 50, y + 50), game.Miner.Position);
+        Assert.Equal(202, game.Miner.miners[0, 3]);
         int spawn = (int)y / 80 * 100 + (int)x / 80;
         Assert.Equal(5, game.Map.Maps[spawn >= 100 ? spawn - 100 : spawn + 100, 0]);
         Assert.Equal(25, game.Map.Maps[spawn >= 100 ? spawn : spawn + 200, 0]);
@@ -103,18 +104,30 @@ public class JobTests
     }
 
     [Fact]
-    public void Drilling_a_dirt_wall_turns_it_to_rubble_with_crystals()
+    public void Drilling_a_dirt_wall_just_run_into_turns_it_to_rubble_with_crystals()
     {
         using var game = Play.NewGame();
         game.Map.Maps[4950, 0] = 1;
         game.Map.Maps[4950, 2] = 20;
         Play.StandOn(game, 5050, 90);
-        for (int i = 0; i < 60 && Play.Get<int>(game, "spaceD") != 4950; i++)
+        void RunIntoTheWall()
         {
-            Play.Frame(game, Keys.Up);
+            for (int i = 0; i < 60 && Play.Get<int>(game, "spaceD") != 4950; i++)
+            {
+                Play.Frame(game, Keys.Up);
+            }
+            Assert.Equal(4950, Play.Get<int>(game, "spaceD"));
+            Assert.Equal(50, (int)game.Player.Position.Y / 80);
         }
-        Assert.Equal(4950, Play.Get<int>(game, "spaceD"));
-        Assert.Equal(50, (int)game.Player.Position.Y / 80);
+        RunIntoTheWall();
+        for (int i = 0; i < 10; i++)
+        {
+            Play.Frame(game, Keys.Down);
+        }
+        Play.Press(game, Keys.D);
+        Assert.False(Play.Get<bool>(game, "Fdrill"));
+
+        RunIntoTheWall();
         Play.Press(game, Keys.D);
         Assert.True(Play.Get<bool>(game, "Fdrill"));
         for (int i = 0; i < 200 && game.Map.Maps[4950, 0] == 1; i++)
@@ -258,7 +271,7 @@ public class JobTests
         for (int i = 0; i < 14; i++) Play.Lay(game, 0, 4853, slot++);
         for (int i = 0; i < 3; i++) Play.Lay(game, 1, 4853, slot++);
         game.Map.Maps[6000, 0] = 31;
-        for (int i = 0; i < 2; i++) Play.Lay(game, 0, 6000, slot++);
+        for (int i = 0; i < 2; i++) Play.Lay(game, 0, 6000, 10000 + i);
         Play.Frame(game);
         Play.Frame(game);
         Assert.Equal(13, game.Map.Maps[4853, 0]);

@@ -37,6 +37,8 @@ public class RuleTests
         Play.Press(game, Keys.D);
         Assert.True(Play.Get<bool>(game, "Fdrill"));
         Assert.Equal(3.3f, Play.Get<float>(game, "damage"));
+        Play.Press(game, Keys.D);
+        Assert.False(Play.Get<bool>(game, "Fdrill"));
 
         Play.Press(game, Keys.LeftShift);
         Assert.Equal(-1, game.Player.player[0, 6]);
@@ -190,7 +192,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void A_pad_in_the_last_rows_plans_no_station_past_the_end_of_the_map()
+    public void A_store_or_pad_in_the_last_rows_plans_nothing_past_the_end_of_the_map()
     {
         using var game = Play.NewGame();
         foreach (int pad in new[] { 9750, 9850 })
@@ -201,6 +203,14 @@ public class RuleTests
             game.Map.Maps[pad - 1, 0] = 4;
             Play.Frame(game);
             Assert.Equal(35, game.Map.Maps[pad - 200, 0]);
+        }
+
+        foreach (var (building, planned) in new[] { (5, 33), (7, 35) })
+        {
+            Play.Clear(game);
+            game.Map.Maps[9950, 0] = building;
+            Play.Frame(game);
+            Assert.Equal(planned, game.Map.Maps[9750, 0]);
         }
     }
 
