@@ -90,7 +90,7 @@ namespace AltaTro
         public void building(Game1 game)
         {
             int a = 0;
-            Boolean statuscheck2 = false;
+            Boolean mapscanned = false;
             // Once an upgrade station has been found the map scan is skipped, so the flags stay as
             // they were last set.
             if (UpgradeStation == false)
@@ -160,7 +160,7 @@ namespace AltaTro
 
                                 int b = 0;
                                 int h = 0;
-                                bool statuscheck = false;
+                                bool counted = false;
                                 do
                                 {
                                     if (game.crystalore.CrystalOres[b, 3] == a)
@@ -173,9 +173,9 @@ namespace AltaTro
                                     if (h == 2)
                                     {
                                         game.Map.Maps[a, 0] = 23;
-                                        statuscheck = true;
+                                        counted = true;
                                         b = 0;
-                                        Boolean statuscheck3 = false;
+                                        Boolean marked = false;
                                         do
                                         {
                                             if (game.crystalore.CrystalOres[b, 3] == a)
@@ -188,22 +188,22 @@ namespace AltaTro
                                             b++;
                                             if (b == 50000)
                                             {
-                                                statuscheck3 = true;
+                                                marked = true;
 
                                             }
                                         }
 
-                                        while (!statuscheck3);
+                                        while (!marked);
 
                                     }
                                     b++;
                                     if (b == 50000)
                                     {
-                                        statuscheck = true;
+                                        counted = true;
                                     }
 
                                 }
-                                while (!statuscheck);
+                                while (!counted);
 
                             }break;
                     }
@@ -213,10 +213,10 @@ namespace AltaTro
                     a++;
                     if (a == 10000)
                     {
-                        statuscheck2 = true;
+                        mapscanned = true;
                     }
                 }
-                while (!statuscheck2);
+                while (!mapscanned);
             }
             // Candidate sites are tried in a fixed order, right, left, two rows down, two rows up;
             // TPL == -1 in each test keeps later branches from running once one has placed the
@@ -419,8 +419,8 @@ namespace AltaTro
             }
             if (TP != -1)
             {
-                Boolean statuscheck5 = false;
-                Boolean statuscheck = false;
+                Boolean counted = false;
+                Boolean marked = false;
                 
                 // Counts are rebuilt from zero each call, so removing pieces from the site lowers
                 // them again.
@@ -438,10 +438,10 @@ namespace AltaTro
                     i++;
                     if (i == 50000)
                     {
-                        statuscheck5 = true;
+                        counted = true;
                     }
                 }
-                while (!statuscheck5);
+                while (!counted);
                 
                 // Completion needs an exact match: more than 8 pieces of kind 0 on the site never
                 // completes the pad.
@@ -458,10 +458,10 @@ namespace AltaTro
                         i++;
                         if (i == 50000)
                         {
-                            statuscheck = true;
+                            marked = true;
                         }
                     }
-                    while (!statuscheck);
+                    while (!marked);
                     game.Map.Maps[TP, 0] = 7;
                     game.Map.Maps[TP + 100, 0] = 25;
                     TP = -1;
@@ -471,8 +471,8 @@ namespace AltaTro
             }
             if (PS != -1)
             {
-                Boolean statuscheck5 = false;
-                Boolean statuscheck = false;
+                Boolean counted = false;
+                Boolean marked = false;
                 
                 opowerhave = 0;
                 cpowerhave = 0;
@@ -493,10 +493,10 @@ namespace AltaTro
                     i++;
                     if (i == 50000)
                     {
-                        statuscheck5 = true;
+                        counted = true;
                     }
                 }
-                while (!statuscheck5);
+                while (!counted);
                 // A power station needs exactly 12 pieces of kind 0 and 2 of kind 1 across its two
                 // tiles.
                 if (cpowerneed == cpowerhave && opowerneed == opowerhave)
@@ -512,10 +512,10 @@ namespace AltaTro
                         i++;
                         if (i == 50000)
                         {
-                            statuscheck = true;
+                            marked = true;
                         }
                     }
-                    while (!statuscheck);
+                    while (!marked);
                     game.Map.Maps[PS, 0] = 11;
                     game.Map.Maps[PS - 1, 0] = 9;
                     PS = -1;
@@ -524,8 +524,8 @@ namespace AltaTro
             }
             if (SS != -1)
             {
-                Boolean statuscheck5 = false;
-                Boolean statuscheck = false;
+                Boolean counted = false;
+                Boolean marked = false;
                 
                 osupporthave = 0;
                 csupporthave = 0;
@@ -547,10 +547,10 @@ namespace AltaTro
                     i++;
                     if (i == 50000)
                     {
-                        statuscheck5 = true;
+                        counted = true;
                     }
                 }
-                while (!statuscheck5);
+                while (!counted);
                 // A support station needs exactly 14 pieces of kind 0 and 3 of kind 1 on its
                 // single tile.
                 if (csupportneed == csupporthave && osupportneed == osupporthave)
@@ -566,10 +566,10 @@ namespace AltaTro
                         i++;
                         if (i == 50000)
                         {
-                            statuscheck = true;
+                            marked = true;
                         }
                     }
-                    while (!statuscheck);
+                    while (!marked);
                     game.Map.Maps[SS, 0] = 13;
 
                     SS = -1;
