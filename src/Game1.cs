@@ -1715,7 +1715,7 @@ namespace AltaTro
         {
             // A new Random is created on every call. On .NET Framework it is seeded from the
             // clock, so two calls close together can produce the same numbers.
-            Random New = new Random();
+            Random Randgen = new Random();
             // num starts at the old value of chance, which is the first free slot. chance is
             // raised below to one past the last slot to fill.
             int Area, a , b, newX, newY, num = chance;
@@ -1724,7 +1724,7 @@ namespace AltaTro
             {
                 // Random.Next has an exclusive upper bound, so Next(1, 4) gives 1 to 3 new
                 // crystals and Next(1, 3) below gives 1 or 2 new ore.
-                chance = New.Next(1, 4) + chance;
+                chance = Randgen.Next(1, 4) + chance;
                 do
                 {
                     giveup = false;
@@ -1737,8 +1737,8 @@ namespace AltaTro
                         newY = (b * 80) + 80;
                         b *= 80;
                         a *= 80;
-                        newX = New.Next(a, Area);
-                         newY = New.Next(b, newY);
+                        newX = Randgen.Next(a, Area);
+                         newY = Randgen.Next(b, newY);
                          crystalore.CrystalOres[num, 0] = 1;
                          crystalore.CrystalOres[num, 1] = newX;
                          crystalore.CrystalOres[num, 2] = newY;
@@ -1756,7 +1756,7 @@ namespace AltaTro
             }
             if (Orechance)
             {
-                chance = New.Next(1, 3) + chance;
+                chance = Randgen.Next(1, 3) + chance;
 
                 do
                 {
@@ -1768,8 +1768,8 @@ namespace AltaTro
                         newY = (b * 80) + 80;
                         b *= 80;
                         a *= 80;
-                        newX = New.Next(a, Area);
-                        newY = New.Next(b, newY);
+                        newX = Randgen.Next(a, Area);
+                        newY = Randgen.Next(b, newY);
                         crystalore.CrystalOres[num, 0] = 0;
                         crystalore.CrystalOres[num, 1] = newX;
                         crystalore.CrystalOres[num, 2] = newY;
@@ -1875,14 +1875,14 @@ namespace AltaTro
             //By 10 in this case
             int Num, h, Area, newY, g;
             Boolean Found;
-            Random New;
+            Random Randgen;
             do
             {
                 // A new Random is created on each try. Tries made within the same clock tick give
                 // the same index, so the loop can repeat a non-walkable pick until the clock moves
                 // on. If none of tiles 0 to 99 is walkable, the loop never ends.
-                New = new Random();
-                Num = New.Next(0, 100);
+                Randgen = new Random();
+                Num = Randgen.Next(0, 100);
                 g = Map.Maps[Num / 10 * 100 + Num % 10, 0];
                 Found = false;
                 if (g == 0||g==23||g==24||g==25||g==26||g==27||g==28)
@@ -1897,9 +1897,9 @@ namespace AltaTro
                     h = h + 20;
                     Area = Area - 20;
                     newY = newY - 20;
-                    g = New.Next(g, Area);
+                    g = Randgen.Next(g, Area);
                     
-                    h = New.Next(h, newY);
+                    h = Randgen.Next(h, newY);
                     Player.place[0, 8] = g;
                     Player.place[0,9]=h;
                     Player.Position.X=g;
