@@ -3151,52 +3151,52 @@ namespace AltaTro
         //Building and Crystal
         private void GUI()
         {
-            Vector2 X;
-             X.X = Player.Position.X - (graphics.GraphicsDevice.Viewport.Width/2);
-             X.Y = Player.Position.Y - (graphics.GraphicsDevice.Viewport.Height/2);
+            Vector2 Corner;
+             Corner.X = Player.Position.X - (graphics.GraphicsDevice.Viewport.Width/2);
+             Corner.Y = Player.Position.Y - (graphics.GraphicsDevice.Viewport.Height/2);
              // The mouse rectangle uses world coordinates, like the button rectangles below, so
              // the Contains tests line up while the camera moves.
-             Rectangle Mouse = new Rectangle((int)MousePosition.X, (int)MousePosition.Y, 2, 2);
-             Rectangle Build = new Rectangle((int)X.X, (int)X.Y, 80, 40);
-             Rectangle Power = new Rectangle((int)X.X + 80, (int)X.Y, 80, 47);
-            spriteBatch.Draw(GUIBuild, new Vector2(X.X, X.Y), Color.White);
-            spriteBatch.Draw(Powerpath_Build, new Vector2(X.X + 80, X.Y), Color.White);
-            spriteBatch.Draw(GUIGeneral, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 120), X.Y + (graphics.GraphicsDevice.Viewport.Height - 79)), Color.White);
-            spriteBatch.DrawString(Arial, "" + crystalore.Cristalcount, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 64),X.Y + (graphics.GraphicsDevice.Viewport.Height - 36)), Color.Green);
-            spriteBatch.DrawString(Arial, "" + crystalore.orecount, new Vector2(X.X +(graphics.GraphicsDevice.Viewport.Width - 64), X.Y + (graphics.GraphicsDevice.Viewport.Height - 76)), Color.Brown);
+             Rectangle MouseBox = new Rectangle((int)MousePosition.X, (int)MousePosition.Y, 2, 2);
+             Rectangle Build = new Rectangle((int)Corner.X, (int)Corner.Y, 80, 40);
+             Rectangle Power = new Rectangle((int)Corner.X + 80, (int)Corner.Y, 80, 47);
+            spriteBatch.Draw(GUIBuild, new Vector2(Corner.X, Corner.Y), Color.White);
+            spriteBatch.Draw(Powerpath_Build, new Vector2(Corner.X + 80, Corner.Y), Color.White);
+            spriteBatch.Draw(GUIGeneral, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 120), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 79)), Color.White);
+            spriteBatch.DrawString(Arial, "" + crystalore.Cristalcount, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 64),Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 36)), Color.Green);
+            spriteBatch.DrawString(Arial, "" + crystalore.orecount, new Vector2(Corner.X +(graphics.GraphicsDevice.Viewport.Width - 64), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 76)), Color.Brown);
             // An info panel is shown while the player stands on a construction site. Code 33 shows
             // teleport pad progress, 34 and 35 show power station ore and crystal progress, and 36
             // shows support station progress, all read from buildingAI.
             if (Map.Maps[space, 0] == 33)
             {
-                spriteBatch.Draw(Build_Info, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width  - 120), X.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
-                spriteBatch.DrawString(Arial, "" + buildingAI.otelehave, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 116), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
-                spriteBatch.DrawString(Arial, "" + buildingAI.oteleneed, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 45), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.Draw(Build_Info, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width  - 120), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
+                spriteBatch.DrawString(Arial, "" + buildingAI.otelehave, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 116), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.DrawString(Arial, "" + buildingAI.oteleneed, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 45), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
             }
             if (Map.Maps[space, 0] == 34 || Map.Maps[space, 0] == 35)
             {
                 //Power
-                spriteBatch.Draw(Build_Info, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 120), X.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
-                spriteBatch.DrawString(Arial, "" + buildingAI.opowerhave, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 116), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
-                spriteBatch.DrawString(Arial, "" + buildingAI.opowerneed, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 45), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.Draw(Build_Info, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 120), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
+                spriteBatch.DrawString(Arial, "" + buildingAI.opowerhave, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 116), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.DrawString(Arial, "" + buildingAI.opowerneed, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 45), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
                 //Crystal 
-                spriteBatch.DrawString(Arial, "" + buildingAI.cpowerhave, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 116), X.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
-                spriteBatch.DrawString(Arial, "" + buildingAI.cpowerneed, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 45), X.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
+                spriteBatch.DrawString(Arial, "" + buildingAI.cpowerhave, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 116), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
+                spriteBatch.DrawString(Arial, "" + buildingAI.cpowerneed, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 45), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
             }
             if (Map.Maps[space, 0] == 36)
             {
                 //Supporttation
-                spriteBatch.Draw(Build_Info, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 120), X.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
-                spriteBatch.DrawString(Arial, "" + buildingAI.osupporthave, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 116), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
-                spriteBatch.DrawString(Arial, "" + buildingAI.osupportneed, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 45), X.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.Draw(Build_Info, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 120), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 169)), Color.White);
+                spriteBatch.DrawString(Arial, "" + buildingAI.osupporthave, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 116), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
+                spriteBatch.DrawString(Arial, "" + buildingAI.osupportneed, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 45), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 167)), Color.Brown);
                 //Crystal 
-                spriteBatch.DrawString(Arial, "" + buildingAI.csupporthave, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 116), X.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
-                spriteBatch.DrawString(Arial, "" + buildingAI.csupportneed, new Vector2(X.X + (graphics.GraphicsDevice.Viewport.Width - 45), X.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
+                spriteBatch.DrawString(Arial, "" + buildingAI.csupporthave, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 116), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
+                spriteBatch.DrawString(Arial, "" + buildingAI.csupportneed, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 45), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 125)), Color.LimeGreen);
                 
             }
             // The power path button only marks plain floor (0) under the player as a path
             // construction site (31).
-            if(LeftClick() == true && Power.Contains(Mouse))
+            if(LeftClick() == true && Power.Contains(MouseBox))
             {
                 if(Map.Maps[space,0]==0)
                 {
@@ -3208,7 +3208,7 @@ namespace AltaTro
             // The first click on Build opens the menu. On the same frame it is moved to BuildMenu2
             // and fixed just below and right of the mouse, so later clicks on the Build button do
             // not move it.
-            if(LeftClick()==true && Build.Contains(Mouse) && BuildMenu == false)
+            if(LeftClick()==true && Build.Contains(MouseBox) && BuildMenu == false)
              {
                 BuildMenu = true;
              }
@@ -3230,7 +3230,7 @@ namespace AltaTro
                 Rectangle menu2 = new Rectangle((int)Build_Menu.X, (int)Build_Menu.Y+16, 70, 16);
                 Rectangle menu3 = new Rectangle((int)Build_Menu.X, (int)Build_Menu.Y+32, 70, 16);
                 Rectangle menu4 = new Rectangle((int)Build_Menu.X, (int)Build_Menu.Y+48, 70, 16);
-                if(LeftClick()== true && menu1.Contains(Mouse))
+                if(LeftClick()== true && menu1.Contains(MouseBox))
               {
                   BuildMenu2 = false;
                     // The tool store only records the site in buildingAI.TS. Unlike the other
@@ -3245,7 +3245,7 @@ namespace AltaTro
               }
               // Teleport pad, power station and support station need their buildingAI unlock flag.
               // Each also needs floor below the site, where a building path (25) is placed.
-              if (LeftClick() == true && menu2.Contains(Mouse)&&buildingAI.TeleportPad==true)
+              if (LeftClick() == true && menu2.Contains(MouseBox)&&buildingAI.TeleportPad==true)
               {
                   BuildMenu2 = false;
                   if (space+100 < 10000)
@@ -3258,7 +3258,7 @@ namespace AltaTro
                       }
                   }
               }
-              if (LeftClick() == true && menu3.Contains(Mouse) && buildingAI.PowerStation == true)
+              if (LeftClick() == true && menu3.Contains(MouseBox) && buildingAI.PowerStation == true)
               {
                   BuildMenu2 = false;
                   // The power station takes two tiles, the left half (34) at space - 1 and the
@@ -3275,7 +3275,7 @@ namespace AltaTro
                       }
                   }
               }
-              if (LeftClick() == true && menu4.Contains(Mouse)&&buildingAI.SupportStation==true)
+              if (LeftClick() == true && menu4.Contains(MouseBox)&&buildingAI.SupportStation==true)
               {
                   BuildMenu2 = false;
                   if (space + 100 < 10000)
