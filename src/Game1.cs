@@ -609,7 +609,7 @@ namespace AltaTro
                     MousePosition.Y = currentmouse.Y + (Player.Position.Y - (graphics.GraphicsDevice.Viewport.Height / 2));
                     
                     
-                    spriteBatch.Draw(curser, new Vector2(MousePosition.X, MousePosition.Y), Color.White);
+                    spriteBatch.Draw(curser, MousePosition, Color.White);
                 
                     
                 
@@ -3159,7 +3159,7 @@ namespace AltaTro
              Rectangle MouseBox = new Rectangle((int)MousePosition.X, (int)MousePosition.Y, 2, 2);
              Rectangle Build = new Rectangle((int)Corner.X, (int)Corner.Y, 80, 40);
              Rectangle Power = new Rectangle((int)Corner.X + 80, (int)Corner.Y, 80, 47);
-            spriteBatch.Draw(GUIBuild, new Vector2(Corner.X, Corner.Y), Color.White);
+            spriteBatch.Draw(GUIBuild, Corner, Color.White);
             spriteBatch.Draw(Powerpath_Build, new Vector2(Corner.X + 80, Corner.Y), Color.White);
             spriteBatch.Draw(GUIGeneral, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 120), Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 79)), Color.White);
             spriteBatch.DrawString(Arial, "" + crystalore.Cristalcount, new Vector2(Corner.X + (graphics.GraphicsDevice.Viewport.Width - 64),Corner.Y + (graphics.GraphicsDevice.Viewport.Height - 36)), Color.Green);
@@ -3224,7 +3224,7 @@ namespace AltaTro
             if (BuildMenu2 == true)
             {
 
-                spriteBatch.Draw(Building_Menu, new Vector2(Build_Menu.X, Build_Menu.Y), Color.White);
+                spriteBatch.Draw(Building_Menu, Build_Menu, Color.White);
                 //Sets Collition Box
                 Rectangle menu1= new Rectangle((int)Build_Menu.X, (int)Build_Menu.Y,70,16);
                 Rectangle menu2 = new Rectangle((int)Build_Menu.X, (int)Build_Menu.Y+16, 70, 16);
