@@ -1611,9 +1611,6 @@ namespace AltaTro
                             {
                                 case 1:
                                     gametimeD = (int)gametime + 1;
-                                    // Damage is set twice to the same value. One assignment would
-                                    // be enough.
-                                    damage = 20;
                                     Fdrill = true;
                                     damage = 20;
                                     break;
