@@ -94,7 +94,8 @@ namespace AltaTro
         //Collizion Detection 
         private int gametimeD, gametimeC;
         /// <summary>
-        /// Shadowed by a local of the same name inside Update and collisions.
+        /// Tile code that collisions reads while it pushes the player back. Update, DropCode,
+        /// Drawmap, MinerInitialize and usetruck have locals of the same name.
         /// </summary>
         private int Num;
 
@@ -1620,8 +1621,7 @@ namespace AltaTro
                                     damage = 12.5f;
                                     break;
                                 case 3:
-                                    // On foot, a hard wall leaves drilling off. B has already been
-                                    // set to 1, so the next D press goes down the stop path.
+                                    // On foot, a hard wall leaves drilling off.
                                     Fdrill = false;
                                     break;
                             }
@@ -1875,9 +1875,8 @@ namespace AltaTro
             Random Randgen;
             do
             {
-                // A new Random is created on each try. Tries made within the same clock tick give
-                // the same index, so the loop can repeat a non-walkable pick until the clock moves
-                // on. If none of tiles 0 to 99 is walkable, the loop never ends.
+                // A new Random is created on each try. If none of the tiles in the first ten rows
+                // and columns is walkable, the loop never ends.
                 Randgen = new Random();
                 Num = Randgen.Next(0, 100);
                 g = Map.Maps[Num / 10 * 100 + Num % 10, 0];
